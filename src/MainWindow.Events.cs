@@ -22,7 +22,7 @@ namespace DOCXMigrator
                 string strFileName = string.Empty;
                 // Strips the folder and the last extension, so "C:\In\Book.v2.xls" gives
                 // "Book.v2". The new extension is then chosen from the source type.
-                int nIndex = strTreePath.LastIndexOf('\\');
+                int nIndex = strTreePath.LastIndexOf(Path.DirectorySeparatorChar);
                 if (nIndex != -1)
                 {
                     strFileName = strTreePath.ToString().Substring(nIndex + 1);
@@ -37,7 +37,7 @@ namespace DOCXMigrator
                 // produce no output.
                 if (strTreePath.ToLower().EndsWith(".xls"))
                 {
-                    string strPath = folderPath + '\\' + strFileName + ".xlsx";                   
+                    string strPath = folderPath + Path.DirectorySeparatorChar + strFileName + ".xlsx";                   
                     if (chkWatermark)
                     {
                         WaterMarkXls(strTreePath, strPath, chkWaterText);
@@ -50,7 +50,7 @@ namespace DOCXMigrator
                 }
                 else if (strTreePath.ToLower().EndsWith(".xlsx"))
                 {
-                    string strPath = folderPath + '\\' + strFileName + ".xls";                    
+                    string strPath = folderPath + Path.DirectorySeparatorChar + strFileName + ".xls";                    
                     if (chkWatermark)
                     {
                         WaterMarkXls(strTreePath, strPath, chkWaterText);
@@ -125,7 +125,7 @@ namespace DOCXMigrator
                                 // the first separator after it ends the top-level folder:
                                 // "C:\Data\A\x.xls" gives "C:\Data". With no further separator the
                                 // root is just the three-character drive prefix.
-                                int nIndexTmp = srcMboxFiles[nIndex].ToString().IndexOf("\\", 3);
+                                int nIndexTmp = srcMboxFiles[nIndex].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
                                 if (nIndexTmp != -1)
                                 {
                                     string str = srcMboxFiles[nIndex].ToString().Substring(0, nIndexTmp);
@@ -144,7 +144,7 @@ namespace DOCXMigrator
                         }
 
                         string strName = string.Empty;
-                        int nIndex1 = srcMboxFiles[nIndex].ToString().LastIndexOf('\\');
+                        int nIndex1 = srcMboxFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex1 != -1)
                         {
                             strName = srcMboxFiles[nIndex].ToString().Substring(nIndex1 + 1);
@@ -174,7 +174,7 @@ namespace DOCXMigrator
                         // Only the last segment of the source root becomes the folder under the
                         // destination, so "C:\Data" maps to "<destination>\Data". A drive-only
                         // root has no later segment, and files go straight into the destination.
-                        nIndex1 = strSourceDirectory.ToString().LastIndexOf('\\');
+                        nIndex1 = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (nIndex1 != -1)
                         {
@@ -183,7 +183,7 @@ namespace DOCXMigrator
 
                             try
                             {
-                                strDestinationPath = txtDestination.Text + '\\' + strDestinationPath;
+                                strDestinationPath = txtDestination.Text + Path.DirectorySeparatorChar + strDestinationPath;
                                 if (!System.IO.Directory.Exists(strDestinationPath))
                                     System.IO.Directory.CreateDirectory(strDestinationPath);
 
@@ -203,7 +203,7 @@ namespace DOCXMigrator
                         // "C:\Data\A\B\x.xls" give "A\B\x.xls". If nLen is not the root length,
                         // folders are cut in the wrong place.
                         string strPathNode = srcMboxFiles[nIndex].ToString().Substring(nLen + 1);
-                        nIndex1 = strSourceDirectory.ToString().LastIndexOf('\\');
+                        nIndex1 = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex1 != -1)
                         {
 
@@ -214,17 +214,17 @@ namespace DOCXMigrator
                             while (nIndex1 != -1)
                             {
 
-                                nIndex1 = strPathNode.IndexOf('\\');
+                                nIndex1 = strPathNode.IndexOf(Path.DirectorySeparatorChar);
                                 if (nIndex1 != -1)
                                 {
                                     string strNode = strPathNode.Substring(0, nIndex1);
-                                    if (!System.IO.Directory.Exists(strDestinationPath + '\\' + strNode))
+                                    if (!System.IO.Directory.Exists(strDestinationPath + Path.DirectorySeparatorChar + strNode))
                                     {
-                                        strDestinationPath = strDestinationPath + '\\' + strNode;
+                                        strDestinationPath = strDestinationPath + Path.DirectorySeparatorChar + strNode;
                                         System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(strDestinationPath);
                                     }
                                     else
-                                        strDestinationPath = strDestinationPath + '\\' + strNode;
+                                        strDestinationPath = strDestinationPath + Path.DirectorySeparatorChar + strNode;
 
                                     strPathNode = strPathNode.Remove(0, nIndex1 + 1);
                                 }
@@ -237,7 +237,7 @@ namespace DOCXMigrator
                         // when the folder changes. This count, not the overall index, is what gets
                         // reported as progress. For a path with no separator the overall index is
                         // used instead.
-                        int nTemp = srcMboxFiles[nIndex].ToString().LastIndexOf('\\');
+                        int nTemp = srcMboxFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nTemp != -1)
                         {
                             strFile = srcMboxFiles[nIndex].ToString().Substring(0, nTemp);
@@ -296,7 +296,7 @@ namespace DOCXMigrator
         private string GetSourceDirectoryName(string strPath)
         {
             string strDestination = string.Empty;
-            int nIndex = strPath.LastIndexOf('\\');
+            int nIndex = strPath.LastIndexOf(Path.DirectorySeparatorChar);
             if (nIndex != -1)
             {
                 strDestination = strPath.Substring(0, nIndex);
@@ -416,7 +416,7 @@ namespace DOCXMigrator
 
                 if (len > 0)
                 {
-                    int nIndex1 = filel[0].ToString().LastIndexOf('\\');
+                    int nIndex1 = filel[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (nIndex1 != -1)
                     {
                         string strInitFolder = filel[0].Substring(0, nIndex1);
@@ -456,9 +456,9 @@ namespace DOCXMigrator
             try
             {
                 string strFolder = string.Empty;
-                // The "*.xl?" pattern can also match other extensions, such as .xlsm, so the
+                // The "*.xl*" pattern can also match other extensions, such as .xlsm, so the
                 // extension check below keeps only .xls and .xlsx.
-                string[] fileNames = System.IO.Directory.GetFiles(folderPath, "*.xl?", System.IO.SearchOption.TopDirectoryOnly);
+                string[] fileNames = System.IO.Directory.GetFiles(folderPath, "*.xl*", System.IO.SearchOption.TopDirectoryOnly);
 
                 for (int nCount = 0; nCount < fileNames.Length; nCount++)
                 {
@@ -471,7 +471,7 @@ namespace DOCXMigrator
                     if (strFolder.ToLower().EndsWith(".xls") || strFolder.ToLower().EndsWith(".xlsx"))
                     {
                         string strfoldername = string.Empty;
-                        int nIndex = strFolder.ToString().LastIndexOf('\\');
+                        int nIndex = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex != -1)
                         {
                             strfoldername = strFolder.ToString().Substring(nIndex + 1);
@@ -479,6 +479,7 @@ namespace DOCXMigrator
                         // Tree nodes are added through Invoke because this method runs on a worker
                         // thread.
                         treeViewX1.Invoke(new Add(Add1), new object[] { treeNodes, strfoldername, 23, 23 });
+                        srcMboxFiles.Add(strFolder);
                     }
                 }
                 strFolder = string.Empty;
@@ -491,7 +492,7 @@ namespace DOCXMigrator
                     strFolder = directoryNames[nCount];
 
                     string strfoldername = string.Empty;
-                    int nIndex = strFolder.ToString().LastIndexOf('\\');
+                    int nIndex = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (nIndex != -1)
                     {
                         strfoldername = strFolder.ToString().Substring(nIndex + 1);
@@ -502,7 +503,7 @@ namespace DOCXMigrator
                         // A subfolder is added only if somewhere beneath it there is at least one
                         // .xls or .xlsx file, so empty branches never appear in the tree. It then
                         // recurses using the node just created.
-                        string[] subDirNames = System.IO.Directory.GetFiles(strFolder, "*.xl?", System.IO.SearchOption.AllDirectories);
+                        string[] subDirNames = System.IO.Directory.GetFiles(strFolder, "*.xl*", System.IO.SearchOption.AllDirectories);
 
                         if (subDirNames.Length > 0)
                         {
@@ -562,7 +563,7 @@ namespace DOCXMigrator
                     int nCount = fileNames.Length;
                     if (fileNames.Length > 0)
                     {
-                        int nIndex = fileNames[0].ToString().LastIndexOf('\\');
+                        int nIndex = fileNames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex != -1)
                         {
                             // The folder of the first selected file becomes the source root, so
@@ -577,7 +578,7 @@ namespace DOCXMigrator
                             {
                                 string strFile = fileNames[nFile];
                                 string strName = string.Empty;
-                                int nPos = strFile.ToString().LastIndexOf('\\');
+                                int nPos = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (nPos != -1)
                                 {
                                     strName = strFile.ToString().Substring(nPos + 1);
@@ -589,6 +590,7 @@ namespace DOCXMigrator
                                         strName = strName.Replace("", "");
                                 }
                                 treeViewX1.Invoke(new Add(Add1), new object[] { treeNode, strName, 23, 23 });
+                                srcMboxFiles.Add(strFile);
                             }
                         }
                         folderBDialog.FileName = fileNames[0];
@@ -697,7 +699,7 @@ namespace DOCXMigrator
                 {
                     // The default destination is the parent of the source folder, so the converted
                     // tree sits beside the source. A root without a separator is used as is.
-                    int Index = strSourceDirectory.ToString().LastIndexOf('\\');
+                    int Index = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (Index != -1)
                     {
                         txtDestination.Text = strSourceDirectory.Substring(0, Index);
@@ -716,7 +718,7 @@ namespace DOCXMigrator
                     // The timestamp gives each run a new desktop folder, e.g.
                     // "ConvertedFiles_2024-01-05-09-30-00", so earlier results are not
                     // overwritten.
-                    string MydocPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + @"\" + "ConvertedFiles" + "_" + str;
+                    string MydocPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + Path.DirectorySeparatorChar + "ConvertedFiles" + "_" + str;
                     txtDestination.Text = MydocPath;
                     strInitFolder = strSourceDirectory;
                     btnDestination.Enabled = true;
