@@ -18,12 +18,10 @@ namespace DOCXMigrator
         // The work folder made in the temp folder on load; strBackupPath is the same folder.
         private string ce2dc0f95b279eb679e7079e7c99b145c;
         private string strBackupPath { get { return ce2dc0f95b279eb679e7079e7c99b145c; } }
-        internal string strSourceDirectory = string.Empty, strSourcePath = string.Empty, strCurrentPath = string.Empty;
-        private string currentFolder = string.Empty, strInitFolder = string.Empty, strRegisterArgs = string.Empty;
-        internal string chkWaterText = string.Empty;
+        private string strSourceDirectory = string.Empty, strSourcePath = string.Empty;
+        private string strCurrentPath, currentFolder, strInitFolder, strRegisterArgs, chkWaterText;
         internal List<string> srcMboxFiles = new List<string>();
-        internal bool chkWatermark, bAbortConversion;
-        private bool folderSelected, bCancelRead;
+        private bool chkWatermark, bAbortConversion, folderSelected, bCancelRead;
         internal Thread finalWorker;
         private int intSavingType;
         private TreeNode treeNodea, rootNode;
