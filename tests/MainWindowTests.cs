@@ -87,22 +87,27 @@ namespace DOCXMigrator.Tests
         }
 
         // Runs the Convert button's thread to its end, closing each message box it opens; returns their texts.
+        // While the thread's own forms are up the window is not pumped: under Mono, painting on two threads
+        // at once can crash libgdiplus.
         private List<string> Convert()
         {
             var messages = new List<string>();
             var closed = new HashSet<Form>();
             window.txtDestination.Text = dest;
             window.btnConvert.PerformClick();
-            Pump(() =>
+            for (int i = 0; window.finalWorker.IsAlive && i < 3000; i++)
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                Form[] others = Application.OpenForms.Cast<Form>().Where(form => form != window).ToArray();
+                foreach (Form form in others)
                     if (form.GetType().Name == "MessageBoxForm" && form.Visible && closed.Add(form))
                     {
                         messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
                         form.BeginInvoke(new MethodInvoker(form.Close));
                     }
-                return window.finalWorker.IsAlive;
-            });
+                if (others.Length == 0)
+                    Application.DoEvents();
+                Thread.Sleep(10);
+            }
             return messages;
         }
 
@@ -114,7 +119,7 @@ namespace DOCXMigrator.Tests
             {
                 IRow row = book.GetSheetAt(i).GetRow(0);
                 text.Add(book.GetSheetName(i) + ":" + row.GetCell(0).StringCellValue + "," + row.GetCell(1).NumericCellValue + ","
-                    + row.GetCell(2).DateCellValue.Value.ToString("yyyy-MM-dd") + "," + row.GetCell(3).CellFormula);
+                    + row.GetCell(2).DateCellValue.Value.ToString("yyyy-MM-dd") + " " + row.GetCell(2).CellStyle.GetDataFormatString() + "," + row.GetCell(3).CellFormula);
             }
             return string.Join(" ", text);
         }
@@ -172,7 +177,7 @@ namespace DOCXMigrator.Tests
 
             Convert();
 
-            string expected = " One:text One,42.5,2024-01-05,B1*2 Two:text Two,42.5,2024-01-05,B1*2";
+            string expected = " One:text One,42.5,2024-01-05 yyyy-mm-dd,B1*2 Two:text Two,42.5,2024-01-05 yyyy-mm-dd,B1*2";
             Assert.Equal("XSSFWorkbook" + expected, Describe(Path.Combine(dest, "src", "top.xlsx")));
             Assert.Equal("HSSFWorkbook" + expected, Describe(Path.Combine(dest, "src", "Sales", "Q1", "b.xls")));
         }
