@@ -64,6 +64,7 @@ namespace DOCXMigrator
             }
             catch (Exception)
             {
+                failedFiles.Add(strTreePath);
             }
         }
 
@@ -255,6 +256,7 @@ namespace DOCXMigrator
                     }
                     catch
                     {
+                        failedFiles.Add(srcMboxFiles[nIndex].ToString());
                         continue;
                     }
                     
@@ -264,11 +266,15 @@ namespace DOCXMigrator
                 string strMessage;
                 if (bAbortConversion)
                     strMessage = "Operation successfully aborted ";
+                else if (failedFiles.Count > 0)
+                    strMessage = "Operation completed with errors ";
                 else
                     strMessage = "Operation successfully completed ";
 
 
                 strMessage = strMessage + "\n\n" + txtDestination.Text.Trim();
+                if (failedFiles.Count > 0)
+                    strMessage = strMessage + "\n\nNot converted:\n" + string.Join("\n", failedFiles);
                 string strTemp = txtDestination.Text;
                 // The summary is shown only after every file has been processed or the run was
                 // aborted. The destination folder is opened only if it exists, since a run that
@@ -661,12 +667,12 @@ namespace DOCXMigrator
             System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
             DialogResult result = System.Windows.Forms.MessageBox.Show(message, cstrLicence,
                    buttons, MessageBoxIcon.Question);
-            // Answering Yes sets the cancel flag, which stops the directory reading loops at their
+            // Answering No sets the cancel flag, which stops the directory reading loops at their
             // next check.
             if (result == DialogResult.Yes)
-                bCancelRead = true;
-            else
                 bCancelRead = false;
+            else
+                bCancelRead = true;
         }
 
         private void cheOverrite_CheckedChanged(object sender, EventArgs e)

@@ -21,6 +21,8 @@ namespace DOCXMigrator
         private string strSourceDirectory = string.Empty, strSourcePath = string.Empty;
         private string strCurrentPath, currentFolder, strInitFolder, strRegisterArgs, chkWaterText;
         internal List<string> srcMboxFiles = new List<string>();
+        // The files of the current conversion run that could not be converted.
+        private List<string> failedFiles = new List<string>();
         private bool chkWatermark, bAbortConversion, folderSelected, bCancelRead;
         internal Thread finalWorker;
         private int intSavingType;
@@ -110,7 +112,8 @@ namespace DOCXMigrator
         {
             treeViewX1.Nodes.Clear();
             srcMboxFiles.Clear();
-            strSourceDirectory = strSourcePath = inFolderBrow.Text;
+            // The source root is cut and joined without a trailing separator; a drive prefix such as "C:\" keeps its own.
+            strSourceDirectory = strSourcePath = inFolderBrow.Text.Length > 3 ? inFolderBrow.Text.TrimEnd(Path.DirectorySeparatorChar) : inFolderBrow.Text;
             lblFolderCount.Visible = true;
             cheDesDefault_CheckedChanged(sender, e);
             backgroundWorker1.RunWorkerAsync();
@@ -128,6 +131,7 @@ namespace DOCXMigrator
             chkWatermark = cheWatermark.Checked;
             chkWaterText = txtWatermark.Text;
             bAbortConversion = false;
+            failedFiles.Clear();
             finalWorker = new Thread(BackG_DoWork);
             finalWorker.Start();
         }

@@ -173,7 +173,7 @@ namespace DOCXMigrator.Tests
         {
             Book("top.xls");
             Book(Path.Combine("Sales", "Q1", "b.xlsx"));
-            Read(src);
+            Read(src + Sep); // typed with a trailing separator
 
             Convert();
 
