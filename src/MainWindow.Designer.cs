@@ -228,7 +228,7 @@ namespace DOCXMigrator
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "MainWindow";
             this.Text = "DOCXMigrator";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mtclbtnClose_Click);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainWindow_FormClosing);
             this.Load += new System.EventHandler(this.MainWindow_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

@@ -15,7 +15,7 @@ namespace DOCXMigrator
 {
     public partial class MainWindow : System.Windows.Forms.Form
     {
-        public void ReadFolderStructure(int num, int iSavingType,string folderPath, string strTreePath, string strCurrentFolder)
+        public void ConvertWorkbook(int num, int iSavingType,string folderPath, string strTreePath, string strCurrentFolder)
         {
             try
             {
@@ -72,9 +72,9 @@ namespace DOCXMigrator
         /// Adds one rotated, locked text-effect shape per worksheet, at 90% transparency, then
         /// saves once to the target path. An empty workbook is saved without a watermark.
         /// </summary>
-        private static void WaterMarkXls(string strSourff, string strTempoo, string strText)
+        private static void WaterMarkXls(string strSource, string strTarget, string strText)
         {
-            Workbook book = new Workbook(strSourff);
+            Workbook book = new Workbook(strSource);
             for (int i = 0; i < book.Worksheets.Count; i++)
             {
                 Worksheet sheet = book.Worksheets[i];
@@ -92,7 +92,7 @@ namespace DOCXMigrator
                 fill.Transparency = 0.9;
             }
 
-            book.Save(strTempoo, SaveFormat.Auto);
+            book.Save(strTarget, SaveFormat.Auto);
         }
 
         private void BackG_DoWork()
@@ -100,11 +100,11 @@ namespace DOCXMigrator
             try
             {
                 int nLen = strSourceDirectory.Length;
-                string str1 = string.Empty;
-                int nThreadCon = 0;
+                string strLastFolder = string.Empty;
+                int nFolderFileCount = 0;
                 int nIndex = 0;
 
-                for (; nIndex < srcMboxFiles.Count; nIndex++)
+                for (; nIndex < srcExcelFiles.Count; nIndex++)
                 {
                     try
                     {
@@ -126,16 +126,16 @@ namespace DOCXMigrator
                                 // the first separator after it ends the top-level folder:
                                 // "C:\Data\A\x.xls" gives "C:\Data". With no further separator the
                                 // root is just the three-character drive prefix.
-                                int nIndexTmp = srcMboxFiles[nIndex].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
+                                int nIndexTmp = srcExcelFiles[nIndex].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
                                 if (nIndexTmp != -1)
                                 {
-                                    string str = srcMboxFiles[nIndex].ToString().Substring(0, nIndexTmp);
+                                    string str = srcExcelFiles[nIndex].ToString().Substring(0, nIndexTmp);
                                     strSourceDirectory = str;
                                     nLen = strSourceDirectory.Length;
                                 }
                                 else
                                 {
-                                    strSourceDirectory = srcMboxFiles[nIndex].ToString().Substring(0, 3);
+                                    strSourceDirectory = srcExcelFiles[nIndex].ToString().Substring(0, 3);
                                     nLen = strSourceDirectory.Length;
                                 }
                             }
@@ -145,23 +145,23 @@ namespace DOCXMigrator
                         }
 
                         string strName = string.Empty;
-                        int nIndex1 = srcMboxFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int nIndex1 = srcExcelFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex1 != -1)
                         {
-                            strName = srcMboxFiles[nIndex].ToString().Substring(nIndex1 + 1);
-                            strCurrentPath = srcMboxFiles[nIndex].ToString().Substring(0, nIndex1);
+                            strName = srcExcelFiles[nIndex].ToString().Substring(nIndex1 + 1);
+                            strCurrentPath = srcExcelFiles[nIndex].ToString().Substring(0, nIndex1);
 
                             // Only the displayed current path is shortened. Anything over 40
                             // characters keeps its last 40 behind a "......" prefix, e.g. a
                             // 55-character path loses its first 15 characters.
-                            string str2 = strCurrentPath;
-                            if (str2.Length > 40)
+                            string strShortPath = strCurrentPath;
+                            if (strShortPath.Length > 40)
                             {
-                                str2 = str2.Remove(0, str2.Length - 40);
-                                str2 = "......" + str2;
+                                strShortPath = strShortPath.Remove(0, strShortPath.Length - 40);
+                                strShortPath = "......" + strShortPath;
                             }
 
-                            strCurrentPath = str2;
+                            strCurrentPath = strShortPath;
 
 
                             nIndex1 = strName.ToString().LastIndexOf('.');
@@ -203,7 +203,7 @@ namespace DOCXMigrator
                         // path relative to the root, e.g. root "C:\Data" and file
                         // "C:\Data\A\B\x.xls" give "A\B\x.xls". If nLen is not the root length,
                         // folders are cut in the wrong place.
-                        string strPathNode = srcMboxFiles[nIndex].ToString().Substring(nLen + 1);
+                        string strPathNode = srcExcelFiles[nIndex].ToString().Substring(nLen + 1);
                         nIndex1 = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex1 != -1)
                         {
@@ -234,29 +234,29 @@ namespace DOCXMigrator
                         }
 
                         string strFile = string.Empty;
-                        // nThreadCon counts consecutive files from the same folder and resets to 1
+                        // nFolderFileCount counts consecutive files from the same folder and resets to 1
                         // when the folder changes. This count, not the overall index, is what gets
                         // reported as progress. For a path with no separator the overall index is
                         // used instead.
-                        int nTemp = srcMboxFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int nTemp = srcExcelFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (nTemp != -1)
                         {
-                            strFile = srcMboxFiles[nIndex].ToString().Substring(0, nTemp);
-                            if (strFile == str1 || str1.Length == 0)
-                                nThreadCon++;
+                            strFile = srcExcelFiles[nIndex].ToString().Substring(0, nTemp);
+                            if (strFile == strLastFolder || strLastFolder.Length == 0)
+                                nFolderFileCount++;
                             else
-                                nThreadCon = 1;
-                            str1 = strFile;
+                                nFolderFileCount = 1;
+                            strLastFolder = strFile;
                         }
                         else
-                            nThreadCon = nIndex;
+                            nFolderFileCount = nIndex;
 
-                        ReadFolderStructure(nThreadCon,intSavingType, strDestinationPath, srcMboxFiles[nIndex].ToString(), "");
+                        ConvertWorkbook(nFolderFileCount,intSavingType, strDestinationPath, srcExcelFiles[nIndex].ToString(), "");
 
                     }
                     catch
                     {
-                        failedFiles.Add(srcMboxFiles[nIndex].ToString());
+                        failedFiles.Add(srcExcelFiles[nIndex].ToString());
                         continue;
                     }
                     
@@ -312,7 +312,7 @@ namespace DOCXMigrator
             return strDestination;
         }
 
-        private void mtclbtnClose_Click(object sender, FormClosingEventArgs e)
+        private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -417,16 +417,16 @@ namespace DOCXMigrator
 
                 folderSelected = true;
 
-                string[] filel = folderBDialog.FileNames;
-                int len = filel.Length;
+                string[] fileNames = folderBDialog.FileNames;
+                int len = fileNames.Length;
 
                 if (len > 0)
                 {
-                    int nIndex1 = filel[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int nIndex1 = fileNames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (nIndex1 != -1)
                     {
-                        string strInitFolder = filel[0].Substring(0, nIndex1);
-                        inFolderBrow.Text = strInitFolder;
+                        string strFolder = fileNames[0].Substring(0, nIndex1);
+                        inFolderBrow.Text = strFolder;
                     }
                 }
             }
@@ -437,15 +437,15 @@ namespace DOCXMigrator
 
         }
 
-        public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
+        public void AddTreeNode(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int iSelectedImage)
         {
             toolStripStatusLabel1.Text = strSource + " ...";
             // The first node added becomes the root and is selected. Every later node is added
-            // under the node passed in. treeNodea always holds the most recently added node, and
+            // under the node passed in. lastTreeNode always holds the most recently added node, and
             // callers read it right after Invoke returns.
             if (treeViewX1.Nodes.Count == 0)
             {
-                treeNodea = treeViewX1.Nodes.Add(strSource, strSource, iImage, yImage);
+                lastTreeNode = treeViewX1.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
 
                 treeViewX1.SelectedNode = treeViewX1.Nodes[0];
                 treeViewX1.Focus();
@@ -453,7 +453,7 @@ namespace DOCXMigrator
             }
             else
             {
-                treeNodea = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                lastTreeNode = treeNodes.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
             }
             treeViewX1.ExpandAll();
         }
@@ -484,8 +484,8 @@ namespace DOCXMigrator
                         }
                         // Tree nodes are added through Invoke because this method runs on a worker
                         // thread.
-                        treeViewX1.Invoke(new Add(Add1), new object[] { treeNodes, strfoldername, 23, 23 });
-                        srcMboxFiles.Add(strFolder);
+                        treeViewX1.Invoke(new Add(AddTreeNode), new object[] { treeNodes, strfoldername, 23, 23 });
+                        srcExcelFiles.Add(strFolder);
                     }
                 }
                 strFolder = string.Empty;
@@ -531,8 +531,8 @@ namespace DOCXMigrator
                             if (bXls == true)
                             {
 
-                                treeViewX1.Invoke(new Add(Add1), new object[] { treeNodes, strfoldername, 2, 2 });
-                                ReadDirectories(strFolder, treeNodea);
+                                treeViewX1.Invoke(new Add(AddTreeNode), new object[] { treeNodes, strfoldername, 2, 2 });
+                                ReadDirectories(strFolder, lastTreeNode);
                             }
                         }
                     }
@@ -556,10 +556,10 @@ namespace DOCXMigrator
                 {
                     // Builds machine name, then the source folder, as the top two levels. Files
                     // and folders are read beneath them.
-                    treeViewX1.Invoke(new Add(Add1), new object[] { null, Environment.MachineName, 0, 0 });
-                    treeNode = treeNodea;
-                    treeViewX1.Invoke(new Add(Add1), new object[] { treeNode, strSourceDirectory, 2, 2 });
-                    treeNode = treeNodea;
+                    treeViewX1.Invoke(new Add(AddTreeNode), new object[] { null, Environment.MachineName, 0, 0 });
+                    treeNode = lastTreeNode;
+                    treeViewX1.Invoke(new Add(AddTreeNode), new object[] { treeNode, strSourceDirectory, 2, 2 });
+                    treeNode = lastTreeNode;
                     ReadDirectories(inFolderBrow.Text, treeNode);
                     UpdateForm();
                 }
@@ -575,10 +575,10 @@ namespace DOCXMigrator
                             // The folder of the first selected file becomes the source root, so
                             // every selected file is listed directly under that one folder node.
                             strSourceDirectory = fileNames[0].ToString().Substring(0, nIndex);
-                            treeViewX1.Invoke(new Add(Add1), new object[] { null, Environment.MachineName, 0, 0 });
-                            treeNode = treeNodea;
-                            treeViewX1.Invoke(new Add(Add1), new object[] { treeNode, strSourceDirectory, 2, 2 });
-                            treeNode = treeNodea;
+                            treeViewX1.Invoke(new Add(AddTreeNode), new object[] { null, Environment.MachineName, 0, 0 });
+                            treeNode = lastTreeNode;
+                            treeViewX1.Invoke(new Add(AddTreeNode), new object[] { treeNode, strSourceDirectory, 2, 2 });
+                            treeNode = lastTreeNode;
 
                             for (int nFile = 0; nFile < nCount; nFile++)
                             {
@@ -595,8 +595,8 @@ namespace DOCXMigrator
                                     if (strEnd == "")
                                         strName = strName.Replace("", "");
                                 }
-                                treeViewX1.Invoke(new Add(Add1), new object[] { treeNode, strName, 23, 23 });
-                                srcMboxFiles.Add(strFile);
+                                treeViewX1.Invoke(new Add(AddTreeNode), new object[] { treeNode, strName, 23, 23 });
+                                srcExcelFiles.Add(strFile);
                             }
                         }
                         folderBDialog.FileName = fileNames[0];
@@ -724,8 +724,8 @@ namespace DOCXMigrator
                     // The timestamp gives each run a new desktop folder, e.g.
                     // "ConvertedFiles_2024-01-05-09-30-00", so earlier results are not
                     // overwritten.
-                    string MydocPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + Path.DirectorySeparatorChar + "ConvertedFiles" + "_" + str;
-                    txtDestination.Text = MydocPath;
+                    string strDesktopPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + Path.DirectorySeparatorChar + "ConvertedFiles" + "_" + str;
+                    txtDestination.Text = strDesktopPath;
                     strInitFolder = strSourceDirectory;
                     btnDestination.Enabled = true;
                 }

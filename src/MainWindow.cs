@@ -10,7 +10,7 @@ namespace DOCXMigrator
 {
     public partial class MainWindow : Form
     {
-        public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+        public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int iSelectedImage);
         public delegate void UiUpdater();
 
         private const string cstrLicence = "DOCXMigrator";
@@ -20,13 +20,13 @@ namespace DOCXMigrator
         private string strBackupPath { get { return ce2dc0f95b279eb679e7079e7c99b145c; } }
         private string strSourceDirectory = string.Empty, strSourcePath = string.Empty;
         private string strCurrentPath, currentFolder, strInitFolder, strRegisterArgs, chkWaterText;
-        internal List<string> srcMboxFiles = new List<string>();
+        internal List<string> srcExcelFiles = new List<string>();
         // The files of the current conversion run that could not be converted.
         private List<string> failedFiles = new List<string>();
         private bool chkWatermark, bAbortConversion, folderSelected, bCancelRead;
         internal Thread finalWorker;
         private int intSavingType;
-        private TreeNode treeNodea, rootNode;
+        private TreeNode lastTreeNode, rootNode;
 
         public MainWindow()
         {
@@ -111,7 +111,7 @@ namespace DOCXMigrator
         private void btnRead_Click(object sender, EventArgs e)
         {
             treeViewX1.Nodes.Clear();
-            srcMboxFiles.Clear();
+            srcExcelFiles.Clear();
             // The source root is cut and joined without a trailing separator; a drive prefix such as "C:\" keeps its own.
             strSourceDirectory = strSourcePath = inFolderBrow.Text.Length > 3 ? inFolderBrow.Text.TrimEnd(Path.DirectorySeparatorChar) : inFolderBrow.Text;
             lblFolderCount.Visible = true;

@@ -165,7 +165,7 @@ namespace DOCXMigrator.Tests
 
             Assert.Equal(src, window.inFolderBrow.Text);
             Assert.Equal(new[] { Environment.MachineName, src, "a.xls", "b.xlsx" }, TreeTexts());
-            Assert.Equal(picked, window.srcMboxFiles);
+            Assert.Equal(picked, window.srcExcelFiles);
         }
 
         [Fact]
@@ -248,7 +248,7 @@ namespace DOCXMigrator.Tests
         [Fact]
         public void ANameWithSeveralDotsKeepsAllButTheLastExtension()
         {
-            window.ReadFolderStructure(1, 0, dest, Book("Book.v2.xls"), "");
+            window.ConvertWorkbook(1, 0, dest, Book("Book.v2.xls"), "");
 
             Assert.True(File.Exists(Path.Combine(dest, "Book.v2.xlsx")));
         }
@@ -257,7 +257,7 @@ namespace DOCXMigrator.Tests
         public void WithNoSourcePathChosenEachFileMirrorsItsWholePath()
         {
             string file = Book(Path.Combine("Sales", "a.xls"));
-            window.srcMboxFiles.Add(file);
+            window.srcExcelFiles.Add(file);
 
             Convert();
 
