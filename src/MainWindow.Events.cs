@@ -25,10 +25,10 @@ namespace DOCXMigrator
                 int nIndex = strTreePath.LastIndexOf(Path.DirectorySeparatorChar);
                 if (nIndex != -1)
                 {
-                    strFileName = strTreePath.ToString().Substring(nIndex + 1);
-                    nIndex = strFileName.ToString().LastIndexOf('.');
+                    strFileName = strTreePath.Substring(nIndex + 1);
+                    nIndex = strFileName.LastIndexOf('.');
                     if (nIndex != -1)
-                        strFileName = strFileName.ToString().Substring(0, nIndex);
+                        strFileName = strFileName.Substring(0, nIndex);
                 }
                 // Progress is reported before conversion, so a file that then fails still counts.
                 ReportProgress(num);
@@ -126,16 +126,15 @@ namespace DOCXMigrator
                                 // the first separator after it ends the top-level folder:
                                 // "C:\Data\A\x.xls" gives "C:\Data". With no further separator the
                                 // root is just the three-character drive prefix.
-                                int nIndexTmp = srcExcelFiles[nIndex].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
+                                int nIndexTmp = srcExcelFiles[nIndex].IndexOf(Path.DirectorySeparatorChar, 3);
                                 if (nIndexTmp != -1)
                                 {
-                                    string str = srcExcelFiles[nIndex].ToString().Substring(0, nIndexTmp);
-                                    strSourceDirectory = str;
+                                    strSourceDirectory = srcExcelFiles[nIndex].Substring(0, nIndexTmp);
                                     nLen = strSourceDirectory.Length;
                                 }
                                 else
                                 {
-                                    strSourceDirectory = srcExcelFiles[nIndex].ToString().Substring(0, 3);
+                                    strSourceDirectory = srcExcelFiles[nIndex].Substring(0, 3);
                                     nLen = strSourceDirectory.Length;
                                 }
                             }
@@ -145,11 +144,11 @@ namespace DOCXMigrator
                         }
 
                         string strName = string.Empty;
-                        int nIndex1 = srcExcelFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int nIndex1 = srcExcelFiles[nIndex].LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex1 != -1)
                         {
-                            strName = srcExcelFiles[nIndex].ToString().Substring(nIndex1 + 1);
-                            strCurrentPath = srcExcelFiles[nIndex].ToString().Substring(0, nIndex1);
+                            strName = srcExcelFiles[nIndex].Substring(nIndex1 + 1);
+                            strCurrentPath = srcExcelFiles[nIndex].Substring(0, nIndex1);
 
                             // Only the displayed current path is shortened. Anything over 40
                             // characters keeps its last 40 behind a "......" prefix, e.g. a
@@ -164,9 +163,9 @@ namespace DOCXMigrator
                             strCurrentPath = strShortPath;
 
 
-                            nIndex1 = strName.ToString().LastIndexOf('.');
+                            nIndex1 = strName.LastIndexOf('.');
                             if (nIndex1 != -1)
-                                strName = strName.ToString().Substring(0, nIndex1);
+                                strName = strName.Substring(0, nIndex1);
                         }
 
                         string strDestinationPath = string.Empty;
@@ -175,11 +174,11 @@ namespace DOCXMigrator
                         // Only the last segment of the source root becomes the folder under the
                         // destination, so "C:\Data" maps to "<destination>\Data". A drive-only
                         // root has no later segment, and files go straight into the destination.
-                        nIndex1 = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        nIndex1 = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (nIndex1 != -1)
                         {
-                            strDestination = strSourceDirectory.ToString().Substring(nIndex1 + 1);
+                            strDestination = strSourceDirectory.Substring(nIndex1 + 1);
                             strDestinationPath = strDestination;
 
                             try
@@ -203,8 +202,8 @@ namespace DOCXMigrator
                         // path relative to the root, e.g. root "C:\Data" and file
                         // "C:\Data\A\B\x.xls" give "A\B\x.xls". If nLen is not the root length,
                         // folders are cut in the wrong place.
-                        string strPathNode = srcExcelFiles[nIndex].ToString().Substring(nLen + 1);
-                        nIndex1 = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        string strPathNode = srcExcelFiles[nIndex].Substring(nLen + 1);
+                        nIndex1 = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex1 != -1)
                         {
 
@@ -222,7 +221,7 @@ namespace DOCXMigrator
                                     if (!System.IO.Directory.Exists(strDestinationPath + Path.DirectorySeparatorChar + strNode))
                                     {
                                         strDestinationPath = strDestinationPath + Path.DirectorySeparatorChar + strNode;
-                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(strDestinationPath);
+                                        System.IO.Directory.CreateDirectory(strDestinationPath);
                                     }
                                     else
                                         strDestinationPath = strDestinationPath + Path.DirectorySeparatorChar + strNode;
@@ -238,10 +237,10 @@ namespace DOCXMigrator
                         // when the folder changes. This count, not the overall index, is what gets
                         // reported as progress. For a path with no separator the overall index is
                         // used instead.
-                        int nTemp = srcExcelFiles[nIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int nTemp = srcExcelFiles[nIndex].LastIndexOf(Path.DirectorySeparatorChar);
                         if (nTemp != -1)
                         {
-                            strFile = srcExcelFiles[nIndex].ToString().Substring(0, nTemp);
+                            strFile = srcExcelFiles[nIndex].Substring(0, nTemp);
                             if (strFile == strLastFolder || strLastFolder.Length == 0)
                                 nFolderFileCount++;
                             else
@@ -251,12 +250,12 @@ namespace DOCXMigrator
                         else
                             nFolderFileCount = nIndex;
 
-                        ConvertWorkbook(nFolderFileCount,intSavingType, strDestinationPath, srcExcelFiles[nIndex].ToString(), "");
+                        ConvertWorkbook(nFolderFileCount,intSavingType, strDestinationPath, srcExcelFiles[nIndex], "");
 
                     }
                     catch
                     {
-                        failedFiles.Add(srcExcelFiles[nIndex].ToString());
+                        failedFiles.Add(srcExcelFiles[nIndex]);
                         continue;
                     }
                     
@@ -280,11 +279,11 @@ namespace DOCXMigrator
                 // aborted. The destination folder is opened only if it exists, since a run that
                 // created nothing may leave no folder.
                 CheckRegistry();
-                System.Windows.Forms.DialogResult mbDialog = TopMostMessageBox.Show(strMessage, cstrLicence);
+                TopMostMessageBox.Show(strMessage, cstrLicence);
                 if (chkWatermark)
                 {
                     strMessage = "\n WaterMark converted on XLS V 2003 \n";
-                    System.Windows.Forms.DialogResult mbWInfo = TopMostMessageBox.Show(strMessage, cstrLicence);
+                    TopMostMessageBox.Show(strMessage, cstrLicence);
                 }
 
                 if(System.IO.Directory.Exists(strTemp))
@@ -422,7 +421,7 @@ namespace DOCXMigrator
 
                 if (len > 0)
                 {
-                    int nIndex1 = fileNames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int nIndex1 = fileNames[0].LastIndexOf(Path.DirectorySeparatorChar);
                     if (nIndex1 != -1)
                     {
                         string strFolder = fileNames[0].Substring(0, nIndex1);
@@ -477,10 +476,10 @@ namespace DOCXMigrator
                     if (strFolder.ToLower().EndsWith(".xls") || strFolder.ToLower().EndsWith(".xlsx"))
                     {
                         string strfoldername = string.Empty;
-                        int nIndex = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int nIndex = strFolder.LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex != -1)
                         {
-                            strfoldername = strFolder.ToString().Substring(nIndex + 1);
+                            strfoldername = strFolder.Substring(nIndex + 1);
                         }
                         // Tree nodes are added through Invoke because this method runs on a worker
                         // thread.
@@ -498,10 +497,10 @@ namespace DOCXMigrator
                     strFolder = directoryNames[nCount];
 
                     string strfoldername = string.Empty;
-                    int nIndex = strFolder.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int nIndex = strFolder.LastIndexOf(Path.DirectorySeparatorChar);
                     if (nIndex != -1)
                     {
-                        strfoldername = strFolder.ToString().Substring(nIndex + 1);
+                        strfoldername = strFolder.Substring(nIndex + 1);
                     }
 
                     try
@@ -569,12 +568,12 @@ namespace DOCXMigrator
                     int nCount = fileNames.Length;
                     if (fileNames.Length > 0)
                     {
-                        int nIndex = fileNames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int nIndex = fileNames[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (nIndex != -1)
                         {
                             // The folder of the first selected file becomes the source root, so
                             // every selected file is listed directly under that one folder node.
-                            strSourceDirectory = fileNames[0].ToString().Substring(0, nIndex);
+                            strSourceDirectory = fileNames[0].Substring(0, nIndex);
                             treeViewX1.Invoke(new Add(AddTreeNode), new object[] { null, Environment.MachineName, 0, 0 });
                             treeNode = lastTreeNode;
                             treeViewX1.Invoke(new Add(AddTreeNode), new object[] { treeNode, strSourceDirectory, 2, 2 });
@@ -584,10 +583,10 @@ namespace DOCXMigrator
                             {
                                 string strFile = fileNames[nFile];
                                 string strName = string.Empty;
-                                int nPos = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                int nPos = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (nPos != -1)
                                 {
-                                    strName = strFile.ToString().Substring(nPos + 1);
+                                    strName = strFile.Substring(nPos + 1);
                                 }
                                 if (strName.Length > 5)
                                 {
@@ -634,7 +633,7 @@ namespace DOCXMigrator
                         currentFolder = treeViewX1.Nodes[0].FullPath;
                         treeViewX1.ExpandAll();
                         treeViewX1.SelectedNode = treeViewX1.Nodes[0];
-                        bool result = treeViewX1.Focus();
+                        treeViewX1.Focus();
                     }
                     else
                     {
@@ -692,7 +691,7 @@ namespace DOCXMigrator
         {
             // Assumes the root node already has at least one child, because its first child is
             // expanded directly.
-            int nNode = treeViewX1.Nodes.Add(rootNode);
+            treeViewX1.Nodes.Add(rootNode);
             treeViewX1.Nodes[0].Expand();
             treeViewX1.Nodes[0].Nodes[0].Expand();
         }
@@ -705,7 +704,7 @@ namespace DOCXMigrator
                 {
                     // The default destination is the parent of the source folder, so the converted
                     // tree sits beside the source. A root without a separator is used as is.
-                    int Index = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int Index = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                     if (Index != -1)
                     {
                         txtDestination.Text = strSourceDirectory.Substring(0, Index);
@@ -735,7 +734,7 @@ namespace DOCXMigrator
 
         public static class TopMostMessageBox
         {
-            //the Show ckmethod below are the copys of the MessageBox.Show
+            //the Show methods below are copies of MessageBox.Show
             public static DialogResult Show(string message)
             {
                 return Show(message, string.Empty, MessageBoxButtons.OK);

@@ -44,12 +44,12 @@ namespace DOCXMigrator
                 ce2dc0f95b279eb679e7079e7c99b145c = ce2dc0f95b279eb679e7079e7c99b145c + "MigratorTransform " + dateString;
                 try {
                     if (!Directory.Exists(ce2dc0f95b279eb679e7079e7c99b145c)) {
-                        var dir = Directory.CreateDirectory(ce2dc0f95b279eb679e7079e7c99b145c);
+                        Directory.CreateDirectory(ce2dc0f95b279eb679e7079e7c99b145c);
                     } else {
                         // Deleting recursively first guarantees an empty folder when the name
                         // collides within the same second.
                         Directory.Delete(ce2dc0f95b279eb679e7079e7c99b145c, true);
-                        var dir = Directory.CreateDirectory(ce2dc0f95b279eb679e7079e7c99b145c);
+                        Directory.CreateDirectory(ce2dc0f95b279eb679e7079e7c99b145c);
                     }
                 } catch {}
                 // Trailing separator lets later code append file names directly.
