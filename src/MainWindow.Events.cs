@@ -734,7 +734,7 @@ namespace DOCXMigrator
 
         public static class TopMostMessageBox
         {
-            //the Show methods below are copies of MessageBox.Show
+            //the Show ckmethod below are the copys of the MessageBox.Show
             public static DialogResult Show(string message)
             {
                 return Show(message, string.Empty, MessageBoxButtons.OK);
